@@ -15,6 +15,8 @@ public class FBLoginButton : MonoBehaviour {
 	public delegate void Login();
 	public static event Login LoginEvent;
 
+	private void OnMouseUpAsButton() {if (LoginEvent != null) LoginEvent();}
+
 	/// <summary>
 	/// Sets the label from the login state. A logged-in button hides itself unless ShouldBeActive
 	/// is set.

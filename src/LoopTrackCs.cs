@@ -284,6 +284,7 @@ public class LoopTrackCs : MonoBehaviour
     {
         // The player's z minus a 40-unit lead.
         PlayerXpos = (Player.transform.position.z) - limitToCreatTrack;
+        if (PlayerXpos + buildDistance > NextTrackPos.position.z) TrackChanger();
         // Maps distance travelled onto the border height: at distance 420 of destination 840 the
         // marker sits halfway up.
         playerMiniMapPosition = SmoothFollowCs.distanceTraveled * miniMapBorder.pixelInset.height / destination;

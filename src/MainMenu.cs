@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Facebook.Unity;
 using UnityEngine;
 
 /// <summary>
@@ -173,6 +174,8 @@ public class MainMenu : MonoBehaviour
         // Every static list is replaced here, so lists filled before this Awake are emptied.
         setDefaults();
         DontDestroyOnLoad(gameObject);
+        FBLoginButton.LoginEvent += LoginEventHandler;
+        FB.Init(SetInit, OnHideUnity);
     }
 
     /// <summary>
@@ -200,6 +203,63 @@ public class MainMenu : MonoBehaviour
     {
         Util.Log("SetInit");
         enabled = true;
+        if (FB.IsLoggedIn)
+        {
+            OnLoggedIn();
+        }
+    }
+
+    /// <summary>
+    /// The login button signs in, or signs out when already signed in.
+    /// </summary>
+    private void LoginEventHandler()
+    {
+        if (FB.IsLoggedIn)
+        {
+            FB.LogOut();
+            if (LoggedInEvent != null)
+            {
+                LoggedInEvent(false);
+            }
+        }
+        else
+        {
+            FB.LogInWithReadPermissions(new List<string>() { "public_profile", "user_friends" }, LoginCallback);
+        }
+    }
+
+    private void LoginCallback(ILoginResult result)
+    {
+        if (FB.IsLoggedIn)
+        {
+            OnLoggedIn();
+        }
+    }
+
+    private void OnLoggedIn()
+    {
+        if (LoggedInEvent != null)
+        {
+            LoggedInEvent(true);
+        }
+        FB.API(meQueryString, HttpMethod.GET, MeCallback);
+        RefreshRequests();
+    }
+
+    /// <summary>
+    /// Keeps the player's name and the friends and invitable friends lists that OpenPopup builds
+    /// from.
+    /// </summary>
+    private void MeCallback(IGraphResult result)
+    {
+        if (result.Error != null)
+        {
+            Util.Log(result.Error);
+            return;
+        }
+        GameStateManager.Username = (string)result.ResultDictionary["first_name"];
+        friends = (List<object>)((Dictionary<string, object>)result.ResultDictionary["friends"])["data"];
+        invitableFriends = (List<object>)((Dictionary<string, object>)result.ResultDictionary["invitable_friends"])["data"];
     }
 
     /// <summary>
@@ -344,6 +404,46 @@ public class MainMenu : MonoBehaviour
 
     public void RefreshRequests()
     {
+        FB.API("/me/apprequests", HttpMethod.GET, RequestsCallback);
+    }
+
+    private void RequestsCallback(IGraphResult result)
+    {
+        if (result.Error != null)
+        {
+            Util.Log(result.Error);
+            return;
+        }
+        recentFBRequestsResult = result.RawResult;
+        requestsDetails = new List<RequestData>();
+        foreach (object entry in (List<object>)result.ResultDictionary["data"])
+        {
+            Dictionary<string, object> request = (Dictionary<string, object>)entry;
+            Dictionary<string, object> from = (Dictionary<string, object>)request["from"];
+            RequestData reqData = new RequestData();
+            reqData.RequestID = (string)request["id"];
+            reqData.SenderID = (string)from["id"];
+            reqData.SenderName = (string)from["name"];
+            reqData.AskingFor = request.ContainsKey("data") ? (string)request["data"] : null;
+            requestsDetails.Add(reqData);
+        }
+        updateFBMessagesText();
+    }
+
+    public void ClosePopup()
+    {
+        if (ClosePopupEvent != null)
+        {
+            ClosePopupEvent();
+        }
+    }
+
+    public void CloseRequestPopup()
+    {
+        if (CloseRequestPopupEvent != null)
+        {
+            CloseRequestPopupEvent();
+        }
     }
     /// <summary>
     /// These row cursors are never reset here, so a second build starts below the last row of the

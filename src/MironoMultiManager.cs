@@ -62,6 +62,7 @@ public class MironoMultiManager : MonoBehaviour
 		Screen.sleepTimeout =  SleepTimeout.NeverSleep;
         // The static instance is set only in Start, so it is null before the first Start.
         mee = this;
+        PlayGames.RealTimeMultiplayer.MessageReceivedEvent += onRealTimeMessageReceivedEvent;
     }
     string[] tempsstrr;
 	int tempcounter;
@@ -71,7 +72,7 @@ public class MironoMultiManager : MonoBehaviour
 	}
 	
 	void onRealTimeMessageReceivedEvent(string senderParticipantId, byte[] message) {
-
+		controllOpponents(senderParticipantId, message);
 	}
 	
 	/// <summary>
@@ -173,6 +174,7 @@ public class MironoMultiManager : MonoBehaviour
 	}
 	
 	public void FinishRace(){		
+		if(MyGameState == GameState.Playing) MyGameState = GameState.Finished;
 	}
 	public void UpdateMyRank ()
 	{

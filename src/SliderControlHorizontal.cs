@@ -165,6 +165,13 @@ public class SliderControlHorizontal : MonoBehaviour {
         }
         itemsCreated = true;
         ScrollerCollider.gameObject.SetActive(true);
+        for (int i = 0; i < totalButtons; i++)
+        {
+            itemArray[i] = Instantiate(refObj) as GameObject;
+            itemArray[i].name = "Button" + (i + 1);
+            itemArray[i].transform.parent = sliderpage.transform;
+            itemArray[i].transform.localPosition = new Vector3(i * gapBetween, 0, 0);
+        }
        
         if (totalButtons >= 3)
             minXLimit = gapBetween - (totalButtons - 3) * gapBetween;

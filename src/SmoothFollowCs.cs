@@ -114,6 +114,7 @@ public class SmoothFollowCs : MonoBehaviour
 												if (runOnGround)
 														transform.position = new Vector3 (transform.position.x, 8, transform.position.z - 10);
 												failed = true;
+												distanceFun ();
 										}
 										if (!dropsEffect.GetComponent<ParticleSystem> ().isPlaying)
 												dropsEffect.GetComponent<ParticleSystem> ().Play ();

@@ -19,7 +19,8 @@ public class gameModeSelection : MonoBehaviour {
 		runActions();
 	}
 	void  runActions (){
-
+		animateAllButtons();
+		StartCoroutine(_playSounds());
 	}
 	
 	/// <summary>

@@ -57,7 +57,13 @@ public class storeTween : MonoBehaviour {
             PlayerPrefs.SetInt("ShareDone", 0);
         if (!PlayerPrefs.HasKey("ShareDone2"))
             PlayerPrefs.SetInt("ShareDone2", 0);
+        Billing.Init(publicKey, skus);
+        Billing.PurchaseSucceededEvent += checkWithProductId;
+    }
 
+    void OnDestroy()
+    {
+        Billing.PurchaseSucceededEvent -= checkWithProductId;
     }
 
     // Update is called once per frame
@@ -80,6 +86,7 @@ public class storeTween : MonoBehaviour {
     {
         if (Input.GetMouseButtonDown(0))
         {
+            firstPressPos = Input.mousePosition;
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
             Ray stage = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -123,7 +130,8 @@ public class storeTween : MonoBehaviour {
 
         if (Input.GetMouseButtonUp(0))
         {
-            
+            secondPressPos = Input.mousePosition;
+            currentSwipe = (secondPressPos - firstPressPos).normalized;
             // A mostly vertical upward swipe (|x| < 0.5) goes to the next page, capped at 4. A
             // downward one goes back, floored at 0.
             if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)

@@ -1,0 +1,10 @@
+// Stand-in for the engine's Gizmos: editor drawing, which does nothing here.
+namespace UnityEngine
+{
+    public static class Gizmos
+    {
+        public static Color color { get; set; }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the engine's HingeJoint: holds a body to its anchor; removing it frees the body.
+namespace UnityEngine
+{
+    public class HingeJoint : Component
+    {
+    }
+}
