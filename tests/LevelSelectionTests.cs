@@ -1,0 +1,142 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>J13: the level screen's taps, its level slider and its dragged camera.</summary>
+public class LevelSelectionTests : SceneTest
+{
+    static SliderControlHorizontal OpenLevels()
+    {
+        SliderControlHorizontal slider = null;
+        Host.Scene("LevelSelection", () =>
+        {
+            Camera cam = MainCamera(new Vector3(0f, 0f, 20f));
+            cam.gameObject.AddComponent<RTCameraController>().Toplimit = 50f;
+            Make("ui").AddComponent<levelSelectionUI>()._camera = cam;
+            string[] buttons = { "replay", "charSelection", "home", "closeMission", "playMissionBtn" };
+            for (int i = 0; i < buttons.Length; i++) Host.Box(buttons[i], new Vector3(i * 2f - 4f, 3f, 100f), Vector3.one);
+            Make("MironoMultiManager").AddComponent<MironoMultiManager>();
+            PopupManager popups = Make("PopupManager").AddComponent<PopupManager>();
+            popups.blurBoard = Make("blurBoard", popups.transform);
+            popups.loadingAnim = Make("loading", popups.transform);
+            popups.gameObject.AddComponent<DontDestroy>();
+            missionsScript missions = Make("missions").AddComponent<missionsScript>();
+            Make("levels").AddComponent<LevelsManager>().missionPopup = missions.gameObject;
+            slider = Make("slider").AddComponent<SliderControlHorizontal>();
+            slider.ScrollCamera = cam;
+            slider.sliderpage = Make("page");
+            slider.refObj = Make("levelButton");
+            slider.refObj.AddComponent<GUITexture>().pixelInset = new Rect(0f, 0f, 100f, 100f);
+            slider.itemArray = new GameObject[slider.totalButtons];
+            Host.Box("dragArea", new Vector3(0f, -3f, 100f), new Vector3(20f, 2f, 1f), "ParseProfile").transform.parent = slider.transform;
+        });
+        Load("LevelSelection");
+        return slider;
+    }
+
+    static void TapButton(string name)
+    {
+        Host.Tap(Camera.main, GameObject.Find(name).transform.position);
+    }
+
+    static Vector2 Center(GameObject button)
+    {
+        Rect r = button.GetComponent<GUITexture>().GetScreenRect();
+        return new Vector2(r.x + r.width / 2f, r.y + r.height / 2f);
+    }
+
+    [Fact]
+    public void TapsSliderAndCameraOfTheLevelScreen()
+    {
+        SliderControlHorizontal slider = OpenLevels();
+        MainMenu.IsFBPopupOpened = true;
+        TapButton("home");
+        Host.Run(0.5f);
+        Assert.Equal("LevelSelection", Application.loadedLevelName);
+        MainMenu.IsFBPopupOpened = false;
+
+        slider.createStoredLevels();
+        Assert.Equal(5.5f, slider.transform.position.x);
+        Assert.True(GameObject.Find("dragArea").activeSelf);
+        Assert.Equal("Button3", slider.itemArray[2].name);
+        Assert.Equal(slider.sliderpage.transform, slider.itemArray[9].transform.parent);
+        Assert.Equal(45f, slider.itemArray[9].transform.localPosition.x);
+        Vector2 area = Camera.main.WorldToScreenPoint(GameObject.Find("dragArea").transform.position);
+        Host.Swipe(area, area + new Vector2(40f, 0f));
+        Assert.Equal(0.4f, slider.sliderpage.transform.position.x, 4);
+        Host.Tap(Center(slider.itemArray[2]));
+        Assert.Contains("do work of Button3", Host.Logs);
+        slider.HideMe();
+        Host.Frame();
+        Assert.Null(slider.itemArray);
+        Assert.False(GameObject.Find("Button3"));
+
+        TapButton("closeMission");
+        Host.Run(0.3f);
+        Assert.Equal(Vector3.zero, LevelsManager.mee.missionPopup.transform.localScale);
+        SliderControlHorizontal.IsForcedHide = false;
+        slider.totalButtons = 10;
+        slider.createStoredLevels();
+        Assert.False(slider.itemsCreated);
+
+        Camera cam = Camera.main;
+        Host.Swipe(new Vector2(100f, 300f), new Vector2(100f, 200f));
+        float dragged = cam.transform.position.z;
+        Assert.True(dragged > 20f);
+        Host.Run(0.5f);
+        Assert.True(cam.transform.position.z > dragged);
+        Host.Swipe(new Vector2(100f, 100f), new Vector2(100f, 700f));
+        Host.Run(1f);
+        Assert.Equal(0f, cam.transform.position.z);
+        LevelsManager.mee.missionPopup.transform.localScale = Vector3.one;
+        Host.Swipe(new Vector2(100f, 700f), new Vector2(100f, 100f));
+        Assert.Equal(0f, cam.transform.position.z);
+
+        TapButton("playMissionBtn");
+        Host.Run(0.4f);
+        Assert.Equal("Game_Single_New", Application.loadedLevelName);
+        OpenLevels();
+        TapButton("charSelection");
+        Host.Run(0.4f);
+        Assert.Equal("characterSelection", Application.loadedLevelName);
+        Assert.True(PopupManager.mee.loadingAnim.activeSelf);
+        OpenLevels();
+        TapButton("replay");
+        Assert.Equal("selectYourGameMode", Application.loadedLevelName);
+        OpenLevels();
+        TapButton("home");
+        Host.Run(0.4f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SliderLimitsFollowTheButtonsAndAMovedPressIsNoClick()
+    {
+        SliderControlHorizontal slider = OpenLevels();
+        slider.createStoredLevels();
+        Vector2 area = Camera.main.WorldToScreenPoint(GameObject.Find("dragArea").transform.position);
+        Host.Swipe(area, area - new Vector2(5000f, 0f));
+        Assert.Equal(-30f, slider.sliderpage.transform.position.x, 4);
+        Host.Swipe(area, area + new Vector2(5000f, 0f));
+        Assert.Equal(5.5f, slider.sliderpage.transform.position.x, 4);
+
+        GUITexture button = slider.itemArray[1].GetComponent<GUITexture>();
+        Vector3 p = button.transform.position;
+        button.pixelInset = new Rect(area.x - p.x * Screen.width - 500f, area.y - p.y * Screen.height - 50f, 1000f, 100f);
+        Host.Swipe(area, area + new Vector2(-6f, 0f));
+        Assert.DoesNotContain("do work of Button2", Host.Logs);
+        Host.Tap(area);
+        Assert.Contains("do work of Button2", Host.Logs);
+
+        slider.HideMe();
+        SliderControlHorizontal.IsForcedHide = false;
+        slider.totalButtons = 2;
+        slider.itemArray = new GameObject[2];
+        slider.createStoredLevels();
+        Host.Swipe(area, area - new Vector2(5000f, 0f));
+        Assert.Equal(5.5f, slider.sliderpage.transform.position.x, 4);
+
+        Host.Build(() => Make("hideScroller").AddComponent<HideFBScroller>());
+        Assert.True(SliderControlHorizontal.IsForcedHide);
+        Assert.False(GameObject.Find("dragArea"));
+    }
+}
