@@ -158,6 +158,8 @@ public class PlyerMStright : BasePlayerForMulti {
 			anim.SetBool("Jump",false);
 			anim.SetBool("LeftTurn",false);
 			anim.SetBool("RightTurn",false);
+			anim.SetBool("Roll",false);
+			anim.SetBool("Dead",false);
 		}
 	}
 

@@ -10,7 +10,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeInCubic, easeOutCubic, easeInOutCubic }
+    public enum EaseType { linear }
     public enum LoopType { none, loop, pingPong }
 
     enum Kind { Move, Scale, Rotate, Fade, Color, Value }
@@ -161,7 +161,7 @@ public class iTween : MonoBehaviour
         object callback = args["oncomplete"];
         if (callback == null) return;
         GameObject receiver = args["oncompletetarget"] as GameObject ?? gameObject;
-        receiver.SendMessage(callback.ToString(), args["oncompleteparams"]);
+        receiver.SendMessage(callback.ToString());
     }
 
     void Apply(float t)

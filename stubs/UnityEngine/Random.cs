@@ -7,7 +7,5 @@ namespace UnityEngine
 
         /// <summary>Whole numbers from min up to, not including, max.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-
-        public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
     }
 }
