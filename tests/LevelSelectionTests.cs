@@ -87,9 +87,12 @@ public class LevelSelectionTests : SceneTest
         Host.Swipe(new Vector2(100f, 100f), new Vector2(100f, 700f));
         Host.Run(1f);
         Assert.Equal(0f, cam.transform.position.z);
-        LevelsManager.mee.missionPopup.transform.localScale = Vector3.one;
         Host.Swipe(new Vector2(100f, 700f), new Vector2(100f, 100f));
-        Assert.Equal(0f, cam.transform.position.z);
+        Host.Run(1f);
+        Assert.Equal(50f, cam.transform.position.z);
+        LevelsManager.mee.missionPopup.transform.localScale = Vector3.one;
+        Host.Swipe(new Vector2(100f, 100f), new Vector2(100f, 700f));
+        Assert.Equal(50f, cam.transform.position.z);
 
         TapButton("playMissionBtn");
         Host.Run(0.4f);

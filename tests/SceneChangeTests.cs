@@ -37,9 +37,12 @@ public class SceneChangeTests : SceneTest
         MironoMultiManager.mee.gotoCharSel();
         Host.Frame();
         Assert.Equal("characterSelection", Application.loadedLevelName);
+        Assert.True(loading.activeSelf);
+        MironoMultiManager.mee.allPagesStart();
         MironoMultiManager.mee.gotoInGame();
         Host.Frame();
         Assert.Equal("Game", Application.loadedLevelName);
+        Assert.True(loading.activeSelf);
         Assert.Equal(MironoMultiManager.GameState.Playing, MironoMultiManager.MyGameState);
         Assert.True(PopupManager.mee.blurBoard.activeSelf);
         Assert.False(PopupManager.mee.popups[0].activeSelf);
