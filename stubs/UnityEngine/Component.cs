@@ -1,6 +1,4 @@
 // Stand-in for the engine's Component: a part attached to one GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -13,9 +11,7 @@ namespace UnityEngine
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
         public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
 
         /// <summary>A copy for Instantiate: the same field values, attached to the clone.</summary>

@@ -13,9 +13,6 @@ namespace UnityEngine
         public static readonly List<AudioClip> Played = new List<AudioClip>();
         public static List<string> OpenedUrls { get { return Application.openedUrls; } }
 
-        /// <summary>Also prints what the scripts log.</summary>
-        public static bool Echo;
-
         /// <summary>Clears the scene, time, input, saved settings and the plugins' stand-ins.</summary>
         public static void Reset(int seed = 1)
         {
@@ -35,7 +32,6 @@ namespace UnityEngine
             Logs.Clear();
             Errors.Clear();
             Played.Clear();
-            Echo = false;
         }
 
         /// <summary>The scene Application.LoadLevel builds under that name.</summary>
@@ -119,11 +115,7 @@ namespace UnityEngine
 
         public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 
-        internal static void Write(string message)
-        {
-            Logs.Add(message);
-            if (Echo) Console.WriteLine(message);
-        }
+        internal static void Write(string message) { Logs.Add(message); }
 
         internal static void Fail(Exception e)
         {
