@@ -15,29 +15,35 @@ public static class GameScene
         Host.Scene("Game", Build);
     }
 
-    /// <summary>The runner: a body whose first child, "AJ", is the model that moves between lanes.</summary>
-    static GameObject MakePlayer()
+    /// <summary>A racer: a body whose first child, "AJ", is the model that moves between lanes.</summary>
+    public static T Racer<T>(string name, Vector3 position) where T : BasePlayerForMulti
     {
-        GameObject player = new GameObject("Player1");
-        Rigidbody body = player.AddComponent<Rigidbody>();
-        body.mass = 40f;
+        GameObject player = new GameObject(name);
+        player.transform.position = position;
+        player.AddComponent<Rigidbody>().mass = 40f;
         player.AddComponent<AudioSource>();
         GameObject aj = Child("AJ", player.transform, Vector3.zero);
         BoxCollider box = aj.AddComponent<BoxCollider>();
         box.size = new Vector3(2f, 2f, 2f);
         box.center = new Vector3(0f, 0.5f, 0f);
-        PlyerMStright runner = player.AddComponent<PlyerMStright>();
-        runner.myplayer = aj;
-        runner.anim = aj.AddComponent<Animator>();
-        runner.myPlayerPos = new float[] { -10f, 0f, 10f };
-        runner.playerArrow = Child("playerArrow", player.transform, Vector3.zero);
-        runner.myttpic = Child("ttpic", player.transform, Vector3.zero);
-        runner.boosterRocket = Child("boosterRocket", player.transform, Vector3.zero);
-        player.AddComponent<Opponent>().enabled = false;
-        return player;
+        T racer = player.AddComponent<T>();
+        racer.myplayer = aj;
+        racer.anim = aj.AddComponent<Animator>();
+        racer.myttpic = Child("ttpic", player.transform, Vector3.zero);
+        return racer;
     }
 
-    static GameObject Child(string name, Transform parent, Vector3 localPosition)
+    static GameObject MakePlayer()
+    {
+        PlyerMStright runner = Racer<PlyerMStright>("Player1", Vector3.zero);
+        runner.myPlayerPos = new float[] { -10f, 0f, 10f };
+        runner.playerArrow = Child("playerArrow", runner.transform, Vector3.zero);
+        runner.boosterRocket = Child("boosterRocket", runner.transform, Vector3.zero);
+        runner.gameObject.AddComponent<Opponent>().enabled = false;
+        return runner.gameObject;
+    }
+
+    public static GameObject Child(string name, Transform parent, Vector3 localPosition)
     {
         GameObject g = new GameObject(name);
         g.transform.parent = parent;

@@ -125,12 +125,6 @@ public class FacebookTests : SceneTest
         return menu;
     }
 
-    static void Tap(string name, Transform within = null)
-    {
-        Transform target = within == null ? GameObject.Find(name).transform : within.Find(name);
-        Host.Tap(Camera.main, target.position);
-    }
-
     [Fact]
     public void SignInBringsFriendsIntoThePopupToSelectAndClose()
     {

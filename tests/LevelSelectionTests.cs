@@ -33,11 +33,6 @@ public class LevelSelectionTests : SceneTest
         return slider;
     }
 
-    static void TapButton(string name)
-    {
-        Host.Tap(Camera.main, GameObject.Find(name).transform.position);
-    }
-
     static Vector2 Center(GameObject button)
     {
         Rect r = button.GetComponent<GUITexture>().GetScreenRect();
@@ -49,7 +44,7 @@ public class LevelSelectionTests : SceneTest
     {
         SliderControlHorizontal slider = OpenLevels();
         MainMenu.IsFBPopupOpened = true;
-        TapButton("home");
+        Tap("home");
         Host.Run(0.5f);
         Assert.Equal("LevelSelection", Application.loadedLevelName);
         MainMenu.IsFBPopupOpened = false;
@@ -70,7 +65,7 @@ public class LevelSelectionTests : SceneTest
         Assert.Null(slider.itemArray);
         Assert.False(GameObject.Find("Button3"));
 
-        TapButton("closeMission");
+        Tap("closeMission");
         Host.Run(0.3f);
         Assert.Equal(Vector3.zero, LevelsManager.mee.missionPopup.transform.localScale);
         SliderControlHorizontal.IsForcedHide = false;
@@ -94,19 +89,19 @@ public class LevelSelectionTests : SceneTest
         Host.Swipe(new Vector2(100f, 100f), new Vector2(100f, 700f));
         Assert.Equal(50f, cam.transform.position.z);
 
-        TapButton("playMissionBtn");
+        Tap("playMissionBtn");
         Host.Run(0.4f);
         Assert.Equal("Game_Single_New", Application.loadedLevelName);
         OpenLevels();
-        TapButton("charSelection");
+        Tap("charSelection");
         Host.Run(0.4f);
         Assert.Equal("characterSelection", Application.loadedLevelName);
         Assert.True(PopupManager.mee.loadingAnim.activeSelf);
         OpenLevels();
-        TapButton("replay");
+        Tap("replay");
         Assert.Equal("selectYourGameMode", Application.loadedLevelName);
         OpenLevels();
-        TapButton("home");
+        Tap("home");
         Host.Run(0.4f);
         Assert.Equal("Menu", Application.loadedLevelName);
     }

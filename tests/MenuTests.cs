@@ -38,11 +38,6 @@ public class MenuTests : SceneTest
         return menu;
     }
 
-    static void TapButton(string name)
-    {
-        Host.Tap(Camera.main, GameObject.Find(name).transform.position);
-    }
-
     [Fact]
     public void TheMenuOpensWithMusicAndItsButtonsActByName()
     {
@@ -61,26 +56,26 @@ public class MenuTests : SceneTest
         Assert.Equal(Vector3.one, menu.allElements[2].transform.localScale);
         Assert.False(menu.settingsPatch.activeSelf);
 
-        TapButton("Settings");
+        Tap("Settings");
         Assert.True(menu.settingsPatch.activeSelf);
-        TapButton("Settings");
+        Tap("Settings");
         Assert.False(menu.settingsPatch.activeSelf);
-        TapButton("Settings");
-        TapButton("sttingClose");
+        Tap("Settings");
+        Tap("sttingClose");
         Assert.False(menu.settingsPatch.activeSelf);
 
         int sounds = Host.Played.Count;
         Host.Tap(new Vector2(5f, 5f));
         Assert.Equal(sounds, Host.Played.Count);
-        TapButton("MG");
+        Tap("MG");
         Assert.Equal(new[] { "market://search?q=bribevia" }, Host.OpenedUrls);
-        TapButton("ach");
-        TapButton("ledd");
+        Tap("ach");
+        Tap("ledd");
         Assert.Equal(new[] { "achievements", "leaderboards" }, PlayGamesPlatform.OpenedUI);
 
         MenuPage.isSinglePlayer = false;
         missionsScript.missionsEnabled = true;
-        TapButton("PlayButton");
+        Tap("PlayButton");
         Assert.True(MenuPage.isSinglePlayer);
         Assert.False(missionsScript.missionsEnabled);
         Host.Run(0.9f);

@@ -6,23 +6,6 @@ using Xunit;
 /// <summary>J8 and J9: the AI rival's probes, falls and finish, and the multiplayer race.</summary>
 public class RaceTests : SceneTest
 {
-    /// <summary>A racer: a body with its model (the first child, with the collider and animator).</summary>
-    static T Racer<T>(string name, Vector3 position) where T : BasePlayerForMulti
-    {
-        GameObject body = Make(name, null, position);
-        body.AddComponent<Rigidbody>().mass = 40f;
-        body.AddComponent<AudioSource>();
-        GameObject model = Make("model", body.transform);
-        BoxCollider box = model.AddComponent<BoxCollider>();
-        box.size = new Vector3(2f, 2f, 2f);
-        box.center = new Vector3(0f, 0.5f, 0f);
-        T racer = body.AddComponent<T>();
-        racer.myplayer = model;
-        racer.anim = model.AddComponent<Animator>();
-        racer.myttpic = Make("ttpic", body.transform);
-        return racer;
-    }
-
     static void Track()
     {
         LoopTrackCs track = Make("track").AddComponent<LoopTrackCs>();
@@ -48,7 +31,7 @@ public class RaceTests : SceneTest
             Track();
             for (int i = 0; i < strips.Length; i += 2)
                 Host.Box("ground", new Vector3(strips[i], -0.5f, strips[i + 1] / 2f - 5f), new Vector3(10f, 1f, strips[i + 1]), "Ground");
-            rival = Racer<AIPlayerController>("AI", new Vector3(0f, 1f, 0f));
+            rival = GameScene.Racer<AIPlayerController>("AI", new Vector3(0f, 1f, 0f));
             rival.myPlayerPos = new float[] { -10f, 0f, 10f };
             rival.PlayerVelocity = speed;
             rival.playerArrow = Make("arrow", rival.transform);
@@ -136,7 +119,7 @@ public class RaceTests : SceneTest
             Host.Box("ground", new Vector3(0f, -0.5f, 200f), new Vector3(30f, 1f, 500f), "Ground");
             for (int i = 0; i < racers.Length; i++)
             {
-                racers[i] = Racer<Opponent>("p" + (i + 1), new Vector3(0f, 1f, i * 5f));
+                racers[i] = GameScene.Racer<Opponent>("p" + (i + 1), new Vector3(0f, 1f, i * 5f));
                 racers[i].myPlayerPos = new float[] { -10f, 0f, 10f };
                 racers[i].opponentArrow = Make("arrow", racers[i].transform);
             }

@@ -53,6 +53,13 @@ public abstract class SceneTest : IDisposable
         return cam.AddComponent<Camera>();
     }
 
+    /// <summary>A tap on the named object (or the child of that name), as the main camera shows it.</summary>
+    protected static void Tap(string name, Transform within = null)
+    {
+        Transform target = within == null ? GameObject.Find(name).transform : within.Find(name);
+        Host.Tap(Camera.main, target.position);
+    }
+
     protected static void Load(string level)
     {
         Application.LoadLevel(level);

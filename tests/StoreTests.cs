@@ -29,11 +29,6 @@ public class StoreTests : SceneTest
         return drag;
     }
 
-    static void TapButton(string name)
-    {
-        Host.Tap(Camera.main, GameObject.Find(name).transform.position);
-    }
-
     [Fact]
     public void FreeCoinsPagesAndTheListDrag()
     {
@@ -41,17 +36,17 @@ public class StoreTests : SceneTest
         Host.Run(0.3f);
         Assert.Equal(2, drag.BuyBtns.Count(b => b.GetComponent<Animator>().enabled));
 
-        TapButton("Recommend");
-        TapButton("Recommend");
+        Tap("Recommend");
+        Tap("Recommend");
         Assert.Equal(4000, PlayerPrefs.GetInt(GameEnums.Coins));
-        TapButton("Share");
+        Tap("Share");
         Host.Run(1.8f);
         Assert.Equal(4000, PlayerPrefs.GetInt(GameEnums.Coins));
         Host.Run(0.2f);
         Assert.Equal(6000, PlayerPrefs.GetInt(GameEnums.Coins));
-        TapButton("Share");
-        TapButton("invite");
-        TapButton("invite");
+        Tap("Share");
+        Tap("invite");
+        Tap("invite");
         Host.Run(2.1f);
         Assert.Equal(11000, PlayerPrefs.GetInt(GameEnums.Coins));
 
@@ -78,16 +73,16 @@ public class StoreTests : SceneTest
     {
         StoreDrag drag = OpenStore();
         GameObject alert = AlertPopUp.mee.alertPop;
-        TapButton("BoosterPackBuy");
+        Tap("BoosterPackBuy");
         Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.Coins));
         Assert.False(alert.activeSelf);
 
         Billing.LetPurchasesSucceed();
-        TapButton("BoosterPackBuy");
+        Tap("BoosterPackBuy");
         Assert.Equal(10000, PlayerPrefs.GetInt(GameEnums.Coins));
         Assert.Equal("Added 10000 Coins Successfully", AlertPopUp.mee.AlertTxt.text);
         Assert.True(alert.activeSelf);
-        TapButton("MiniKeysPackBuy");
+        Tap("MiniKeysPackBuy");
         Assert.Equal(25, PlayerPrefs.GetInt(GameEnums.Keys));
         Assert.Equal(10000, PlayerPrefs.GetInt(GameEnums.Coins));
         Assert.Equal("Added 25 Keys Successfully", AlertPopUp.mee.AlertTxt.text);
