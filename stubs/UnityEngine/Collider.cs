@@ -2,7 +2,7 @@
 // trigger, part of the nearest Rigidbody above it.
 namespace UnityEngine
 {
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
@@ -20,10 +20,7 @@ namespace UnityEngine
             }
         }
 
-        internal virtual void GetBounds(out Vector3 min, out Vector3 max)
-        {
-            min = max = transform.position;
-        }
+        internal abstract void GetBounds(out Vector3 min, out Vector3 max);
 
         internal bool Live { get { return enabled && !destroyed && Runtime.InScene(gameObject) && gameObject.activeInHierarchy; } }
     }

@@ -4,7 +4,6 @@ namespace UnityEngine
 {
     public class GUITexture : Behaviour
     {
-        public Texture texture;
         public Color color = Color.gray;
         public Rect pixelInset;
 

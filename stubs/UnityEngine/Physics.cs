@@ -60,7 +60,7 @@ namespace UnityEngine
                 if (!Slab(origin.z, d.z, min.z, max.z, ref enter, ref exit)) continue;
                 if (hitInfo.collider != null && enter >= best) continue;
                 best = enter;
-                hitInfo = new RaycastHit { collider = c, distance = enter, point = origin + d * enter };
+                hitInfo = new RaycastHit { collider = c };
             }
             return hitInfo.collider != null;
         }
