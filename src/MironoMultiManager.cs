@@ -224,6 +224,9 @@ public class MironoMultiManager : MonoBehaviour
 		Application.LoadLevelAsync ("characterSelection");
 		PopupManager.mee.showLoadingAnim ();
 	}
+	void OnLevelWasLoaded(int level){
+		allPagesStart();
+	}
 	public void allPagesStart(){
 		PopupManager.mee.endLoadingAnim ();
 	}

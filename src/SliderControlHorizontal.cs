@@ -50,6 +50,9 @@ public class SliderControlHorizontal : MonoBehaviour {
         ScrollerCollider = GetComponentInChildren<BoxCollider>();
         ScrollerCollider.gameObject.SetActive(false);
     }
+    void Start(){
+        createStoredLevels();
+    }
     /// <summary>
     /// IsForcedHide is static, and createStoredLevels returns early while it is set.
     /// </summary>

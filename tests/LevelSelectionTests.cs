@@ -4,7 +4,8 @@ using Xunit;
 /// <summary>J13: the level screen's taps, its level slider and its dragged camera.</summary>
 public class LevelSelectionTests : SceneTest
 {
-    static SliderControlHorizontal OpenLevels()
+    /// <summary>Loads the level screen and runs its first frame, which starts the slider.</summary>
+    static SliderControlHorizontal OpenLevels(int levelButtons = 10, bool missionShown = true, bool hideScroller = false)
     {
         SliderControlHorizontal slider = null;
         Host.Scene("LevelSelection", () =>
@@ -14,22 +15,22 @@ public class LevelSelectionTests : SceneTest
             Make("ui").AddComponent<levelSelectionUI>()._camera = cam;
             string[] buttons = { "replay", "charSelection", "home", "closeMission", "playMissionBtn" };
             for (int i = 0; i < buttons.Length; i++) Host.Box(buttons[i], new Vector3(i * 2f - 4f, 3f, 100f), Vector3.one);
-            Make("MironoMultiManager").AddComponent<MironoMultiManager>();
-            PopupManager popups = Make("PopupManager").AddComponent<PopupManager>();
-            popups.blurBoard = Make("blurBoard", popups.transform);
-            popups.loadingAnim = Make("loading", popups.transform);
-            popups.gameObject.AddComponent<DontDestroy>();
+            if (!PopupManager.mee) KeptManagers();
             missionsScript missions = Make("missions").AddComponent<missionsScript>();
+            if (!missionShown) missions.transform.localScale = Vector3.zero;
             Make("levels").AddComponent<LevelsManager>().missionPopup = missions.gameObject;
             slider = Make("slider").AddComponent<SliderControlHorizontal>();
             slider.ScrollCamera = cam;
             slider.sliderpage = Make("page");
             slider.refObj = Make("levelButton");
             slider.refObj.AddComponent<GUITexture>().pixelInset = new Rect(0f, 0f, 100f, 100f);
-            slider.itemArray = new GameObject[slider.totalButtons];
+            slider.totalButtons = levelButtons;
+            slider.itemArray = new GameObject[levelButtons];
             Host.Box("dragArea", new Vector3(0f, -3f, 100f), new Vector3(20f, 2f, 1f), "ParseProfile").transform.parent = slider.transform;
+            if (hideScroller) Make("hideScroller").AddComponent<HideFBScroller>();
         });
         Load("LevelSelection");
+        Host.Frame();
         return slider;
     }
 
@@ -49,7 +50,6 @@ public class LevelSelectionTests : SceneTest
         Assert.Equal("LevelSelection", Application.loadedLevelName);
         MainMenu.IsFBPopupOpened = false;
 
-        slider.createStoredLevels();
         Assert.Equal(5.5f, slider.transform.position.x);
         Assert.True(GameObject.Find("dragArea").activeSelf);
         Assert.Equal("Button3", slider.itemArray[2].name);
@@ -60,18 +60,12 @@ public class LevelSelectionTests : SceneTest
         Assert.Equal(0.4f, slider.sliderpage.transform.position.x, 4);
         Host.Tap(Center(slider.itemArray[2]));
         Assert.Contains("do work of Button3", Host.Logs);
-        slider.HideMe();
-        Host.Frame();
-        Assert.Null(slider.itemArray);
-        Assert.False(GameObject.Find("Button3"));
 
         Tap("closeMission");
         Host.Run(0.3f);
         Assert.Equal(Vector3.zero, LevelsManager.mee.missionPopup.transform.localScale);
-        SliderControlHorizontal.IsForcedHide = false;
-        slider.totalButtons = 10;
-        slider.createStoredLevels();
-        Assert.False(slider.itemsCreated);
+        Assert.Null(slider.itemArray);
+        Assert.False(GameObject.Find("Button3"));
 
         Camera cam = Camera.main;
         Host.Swipe(new Vector2(100f, 300f), new Vector2(100f, 200f));
@@ -96,7 +90,7 @@ public class LevelSelectionTests : SceneTest
         Tap("charSelection");
         Host.Run(0.4f);
         Assert.Equal("characterSelection", Application.loadedLevelName);
-        Assert.True(PopupManager.mee.loadingAnim.activeSelf);
+        Assert.False(PopupManager.mee.loadingAnim.activeSelf);
         OpenLevels();
         Tap("replay");
         Assert.Equal("selectYourGameMode", Application.loadedLevelName);
@@ -109,9 +103,14 @@ public class LevelSelectionTests : SceneTest
     [Fact]
     public void SliderLimitsFollowTheButtonsAndAMovedPressIsNoClick()
     {
-        SliderControlHorizontal slider = OpenLevels();
-        slider.createStoredLevels();
+        Assert.False(OpenLevels(missionShown: false).itemsCreated);
+        SliderControlHorizontal slider = OpenLevels(2);
         Vector2 area = Camera.main.WorldToScreenPoint(GameObject.Find("dragArea").transform.position);
+        Host.Swipe(area, area - new Vector2(5000f, 0f));
+        Assert.Equal(5.5f, slider.sliderpage.transform.position.x, 4);
+
+        slider = OpenLevels();
+        area = Camera.main.WorldToScreenPoint(GameObject.Find("dragArea").transform.position);
         Host.Swipe(area, area - new Vector2(5000f, 0f));
         Assert.Equal(-30f, slider.sliderpage.transform.position.x, 4);
         Host.Swipe(area, area + new Vector2(5000f, 0f));
@@ -125,16 +124,9 @@ public class LevelSelectionTests : SceneTest
         Host.Tap(area);
         Assert.Contains("do work of Button2", Host.Logs);
 
-        slider.HideMe();
-        SliderControlHorizontal.IsForcedHide = false;
-        slider.totalButtons = 2;
-        slider.itemArray = new GameObject[2];
-        slider.createStoredLevels();
-        Host.Swipe(area, area - new Vector2(5000f, 0f));
-        Assert.Equal(5.5f, slider.sliderpage.transform.position.x, 4);
-
-        Host.Build(() => Make("hideScroller").AddComponent<HideFBScroller>());
+        slider = OpenLevels(hideScroller: true);
         Assert.True(SliderControlHorizontal.IsForcedHide);
+        Assert.False(slider.itemsCreated);
         Assert.False(GameObject.Find("dragArea"));
     }
 }

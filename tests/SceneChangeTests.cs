@@ -9,40 +9,27 @@ public class SceneChangeTests : SceneTest
     [Fact]
     public void ScenesLoadBehindTheSpinningLoader()
     {
-        Host.Build(() =>
-        {
-            GameObject manager = Make("managers");
-            manager.AddComponent<DontDestroy>();
-            manager.AddComponent<MironoMultiManager>();
-            PopupManager popups = manager.AddComponent<PopupManager>();
-            popups.blurBoard = Make("blurBoard", manager.transform);
-            popups.loadingAnim = Make("loading", manager.transform);
-            popups.loadingAnim.AddComponent<charSelectLoader>();
-            popups.popups = new[] { Make("popup", manager.transform) };
-        });
+        Host.Build(KeptManagers);
         Host.Frame();
         GameObject loading = PopupManager.mee.loadingAnim;
         Assert.False(loading.activeSelf);
 
         MironoMultiManager.mee.gotoGameMode();
-        Host.Run(0.5f);
-        Assert.Equal("selectYourGameMode", Application.loadedLevelName);
         Assert.True(loading.activeSelf);
-        float angle = loading.transform.eulerAngles.z;
-        Host.Run(0.1f);
-        Assert.NotEqual(angle, loading.transform.eulerAngles.z);
-        MironoMultiManager.mee.allPagesStart();
+        Host.Frame();
+        Assert.Equal("selectYourGameMode", Application.loadedLevelName);
         Assert.False(loading.activeSelf);
 
         MironoMultiManager.mee.gotoCharSel();
+        Assert.True(loading.activeSelf);
         Host.Frame();
         Assert.Equal("characterSelection", Application.loadedLevelName);
-        Assert.True(loading.activeSelf);
-        MironoMultiManager.mee.allPagesStart();
+        Assert.False(loading.activeSelf);
         MironoMultiManager.mee.gotoInGame();
+        Assert.True(loading.activeSelf);
         Host.Frame();
         Assert.Equal("Game", Application.loadedLevelName);
-        Assert.True(loading.activeSelf);
+        Assert.False(loading.activeSelf);
         Assert.Equal(MironoMultiManager.GameState.Playing, MironoMultiManager.MyGameState);
         Assert.True(PopupManager.mee.blurBoard.activeSelf);
         Assert.False(PopupManager.mee.popups[0].activeSelf);

@@ -46,6 +46,20 @@ public abstract class SceneTest : IDisposable
         return g;
     }
 
+    /// <summary>The managers a first scene keeps across loads: the multiplayer manager, and the
+    /// popups with the spinning loader.</summary>
+    protected static void KeptManagers()
+    {
+        GameObject managers = Make("managers");
+        managers.AddComponent<DontDestroy>();
+        managers.AddComponent<MironoMultiManager>();
+        PopupManager popups = managers.AddComponent<PopupManager>();
+        popups.blurBoard = Make("blurBoard", managers.transform);
+        popups.loadingAnim = Make("loading", managers.transform);
+        popups.loadingAnim.AddComponent<charSelectLoader>();
+        popups.popups = new[] { Make("popup", managers.transform) };
+    }
+
     protected static Camera MainCamera(Vector3 position)
     {
         GameObject cam = Make("Main Camera", null, position);

@@ -1,6 +1,8 @@
 // Stand-in for the engine's player loop: the objects of the running scene, the scripts' life
 // cycle (Awake, OnEnable, Start, FixedUpdate, Update, OnGUI, OnDisable, OnDestroy), messages by
-// name, Instantiate, Destroy at the end of the frame and level loading. Host drives it.
+// name, Instantiate, Destroy at the end of the frame and level loading, with OnLevelWasLoaded
+// (the level's index in the host's scene order) once the new level's objects are awake. Host
+// drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -196,6 +198,8 @@ namespace UnityEngine
             Action build;
             scenes.TryGetValue(level, out build);
             Build(build);
+            int index = new List<string>(scenes.Keys).IndexOf(level);
+            foreach (MonoBehaviour mb in Scripts(true)) Call(mb, "OnLevelWasLoaded", index);
         }
 
         internal static void DestroyNow(Object target)
