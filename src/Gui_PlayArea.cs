@@ -16,6 +16,7 @@ public class Gui_PlayArea : MonoBehaviour {
 
 	void Awake () {
 		gui = this;
+		gamePause = false;
 	}
 
 	void Start () {

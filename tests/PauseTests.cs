@@ -51,6 +51,12 @@ public class PauseTests : SceneTest
         TapUI("home");
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal(1f, Time.timeScale);
+
+        Load("Game");
+        Host.Run(0.5f);
+        TapUI("pause");
+        Assert.True(Gui_PlayArea.gui.pausePanel.activeSelf);
+        Assert.False(BGSoundManager.Instance.GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
