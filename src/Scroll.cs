@@ -235,8 +235,8 @@ public class Scroll : MonoBehaviour
     private void CloseRequestPopupHandler()
     {
         MainMenu.IsFBPopupOpened = false;
-        // Removes only this component, not its GameObject. OnDestroy then drops the event
+        // Removes the popup's GameObject with this component. OnDestroy then drops the event
         // subscriptions.
-        Destroy(this);
+        Destroy(gameObject);
     }
 }

@@ -116,7 +116,7 @@ public class FacebookTests : SceneTest
             login.ShouldBeActive = share.IsShare = true;
             login.LoginText = login.gameObject.AddComponent<TextMesh>();
             share.LoginText = share.gameObject.AddComponent<TextMesh>();
-            Make("messages").AddComponent<FBMessageButton>().CounterTxt = Make("counter").AddComponent<TextMesh>();
+            Host.Box("messages", new Vector3(4f, -4f, 0f), Vector3.one).AddComponent<FBMessageButton>().CounterTxt = Make("counter").AddComponent<TextMesh>();
             GameObject lives = Make("lives");
             lives.AddComponent<Renderer>().material.mainTexture = new Texture { name = "send" };
             lives.AddComponent<LivesHandler>().AcceptTexture = new Texture { name = "accept" };
@@ -187,7 +187,7 @@ public class FacebookTests : SceneTest
         Assert.Equal(4, MainMenu.Instance.NoOfRequests);
         Assert.Equal("4", GameObject.Find("counter").GetComponent<TextMesh>().text);
 
-        MainMenu.Instance.ShowRequests();
+        Tap("messages");
         Host.Run(0.6f);
         GameObject popup = MainMenu.Instance.RequestPopup;
         TabSelector tab = popup.GetComponentInChildren<TabSelector>();
@@ -208,7 +208,7 @@ public class FacebookTests : SceneTest
 
         MainMenu.Instance.CloseRequestPopup();
         Host.Frame();
-        Assert.Null(popup.GetComponent<Scroll>());
+        Assert.False(popup);
         Assert.False(MainMenu.IsFBPopupOpened);
     }
 }
