@@ -57,7 +57,7 @@ public class testwordbse : MonoBehaviour {
 
 				print ("mission over");
 				print ("start new  mission");
-				count++;
+				count = (count + 1) % strArray.Length;
 				word = strArray[count];
 				totlaitems = word.Length;
 				j=0;

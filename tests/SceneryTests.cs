@@ -19,7 +19,7 @@ public class SceneryTests : SceneTest
             }
         });
         Assert.True(GameObject.Find("B(Clone)"));
-        for (int press = 1; press <= 6; press++)
+        for (int press = 1; press <= 38; press++)
         {
             Host.Key(KeyCode.A, true);
             Host.Frame();
@@ -30,10 +30,16 @@ public class SceneryTests : SceneTest
                 Assert.False(GameObject.Find("B(Clone)"));
                 Assert.True(GameObject.Find("H(Clone)"));
             }
+            if (press == 6)
+            {
+                Assert.Equal(string.Empty, game.str);
+                Assert.Equal("RAT", game.word);
+                Assert.True(GameObject.Find("R(Clone)"));
+            }
         }
-        Assert.Equal(string.Empty, game.str);
-        Assert.Equal("RAT", game.word);
-        Assert.True(GameObject.Find("R(Clone)"));
+        Assert.Equal("BHASSU", game.word);
+        Assert.Equal("B", game.str);
+        Assert.True(GameObject.Find("H(Clone)"));
     }
 
     [Fact]
