@@ -14,22 +14,17 @@ public class SceneChangeTests : SceneTest
         GameObject loading = PopupManager.mee.loadingAnim;
         Assert.False(loading.activeSelf);
 
-        MironoMultiManager.mee.gotoGameMode();
-        Assert.True(loading.activeSelf);
-        Host.Frame();
-        Assert.Equal("selectYourGameMode", Application.loadedLevelName);
-        Assert.False(loading.activeSelf);
-
-        MironoMultiManager.mee.gotoCharSel();
-        Assert.True(loading.activeSelf);
-        Host.Frame();
-        Assert.Equal("characterSelection", Application.loadedLevelName);
-        Assert.False(loading.activeSelf);
-        MironoMultiManager.mee.gotoInGame();
-        Assert.True(loading.activeSelf);
-        Host.Frame();
-        Assert.Equal("Game", Application.loadedLevelName);
-        Assert.False(loading.activeSelf);
+        void LoadsBehindTheSpinner(System.Action go, string level)
+        {
+            go();
+            Assert.True(loading.activeSelf);
+            Host.Frame();
+            Assert.Equal(level, Application.loadedLevelName);
+            Assert.False(loading.activeSelf);
+        }
+        LoadsBehindTheSpinner(MironoMultiManager.mee.gotoGameMode, "selectYourGameMode");
+        LoadsBehindTheSpinner(MironoMultiManager.mee.gotoCharSel, "characterSelection");
+        LoadsBehindTheSpinner(() => MironoMultiManager.mee.gotoInGame(), "Game");
         Assert.Equal(MironoMultiManager.GameState.Playing, MironoMultiManager.MyGameState);
         Assert.True(PopupManager.mee.blurBoard.activeSelf);
         Assert.False(PopupManager.mee.popups[0].activeSelf);
