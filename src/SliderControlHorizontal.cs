@@ -47,6 +47,7 @@ public class SliderControlHorizontal : MonoBehaviour {
         mee = this;
         Input.multiTouchEnabled = false;
 		levelsCreated=false;
+		IsForcedHide=false;
         ScrollerCollider = GetComponentInChildren<BoxCollider>();
         ScrollerCollider.gameObject.SetActive(false);
     }
@@ -54,7 +55,7 @@ public class SliderControlHorizontal : MonoBehaviour {
         createStoredLevels();
     }
     /// <summary>
-    /// IsForcedHide is static, and createStoredLevels returns early while it is set.
+    /// IsForcedHide is static, and createStoredLevels returns early while it is set; Awake clears it.
     /// </summary>
     public void HideMe()
     {

@@ -86,7 +86,8 @@ public class LevelSelectionTests : SceneTest
         Tap("playMissionBtn");
         Host.Run(0.4f);
         Assert.Equal("Game_Single_New", Application.loadedLevelName);
-        OpenLevels();
+        Assert.True(OpenLevels().itemsCreated);
+        Assert.True(GameObject.Find("Button10") && GameObject.Find("dragArea"));
         Tap("charSelection");
         Host.Run(0.4f);
         Assert.Equal("characterSelection", Application.loadedLevelName);
