@@ -229,10 +229,10 @@ public class AITriggerCheck : MonoBehaviour
 
         else if (rightTrigger.GetComponent<AITriggerCheck>().canMoveRight && rightTrigger.GetComponent<AITriggerCheck>().isRightTriggerFine && canPerform)
         {
-            if (leftTrigger.GetComponent<AITriggerCheck>().canMoveLeft)
+            if (leftTrigger.GetComponent<AITriggerCheck>().canMoveLeft && leftTrigger.GetComponent<AITriggerCheck>().isLeftTriggerFine)
             {
                 // Range(int, int) excludes the upper bound, so rand is 0 or 1: a 50% chance of
-                // left when both sides are open.
+                // left when both sides are open and clear.
                 int rand = UnityEngine.Random.Range(0, 2);
                 
                 if (rand == 0)

@@ -638,7 +638,7 @@ public class LoopTrackCs : MonoBehaviour
     GameObject letterToShow;
     public GameObject[] alphabets;
     public int i;
-    public int j = -1;
+    public int j = 0;
     public string st;
 
     public int LetterCount;
@@ -656,8 +656,8 @@ public class LoopTrackCs : MonoBehaviour
             j++;
             totlaitems--;
 
-            // j is the index of the letter just collected, and word[j - 1] appends the previous
-            // one; the letter prefab index is the character code minus 65, so words must be
+            // j is advanced first, so word[j - 1] is the letter just collected and word[j] the
+            // next one; the letter prefab index is the character code minus 65, so words must be
             // uppercase A to Z.
             str += word[j - 1];
             StartCoroutine(destroyLetter());

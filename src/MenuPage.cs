@@ -229,9 +229,9 @@ public class MenuPage : MonoBehaviour {
     void RotateAmountNew(float currentVal)
     {
         loadImage.fillAmount = currentVal;
-        // Exact equality works because iTween passes the final "from" value at the end of the
+        // Exact equality works because iTween passes the final "to" value at the end of the
         // tween.
-        if (currentVal == 1)
+        if (currentVal == 0)
         {
             animateAllButtons();
             titleEffect();

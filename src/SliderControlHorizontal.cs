@@ -91,10 +91,10 @@ public class SliderControlHorizontal : MonoBehaviour {
                     directclick = false;
                 }
             } else {
-                // After release, outspeed is multiplied by 5 each frame, so a nonzero last drag
-                // step carries the page on until a limit clamps it.
+                // After release, outspeed loses a tenth each frame, so a nonzero last drag step
+                // lets the page coast to a stop inside the limits.
                 sliderpos = sliderpage.transform.position;
-                outspeed = outspeed * 5;
+                outspeed = outspeed * 0.9f;
                 sliderpos.x += outspeed;
                  if (sliderpos.x < minXLimit) sliderpos.x = minXLimit;
                 if (sliderpos.x > maxXLimit) sliderpos.x = maxXLimit;

@@ -48,7 +48,7 @@ public class objectsSlide : MonoBehaviour {
 
 			if(Input.GetMouseButtonUp(0)){
 				pos2 = Input.mousePosition;
-				diff = (pos1.x - pos2.x) ;
+				diff = 0;
 			}
 
 

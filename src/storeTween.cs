@@ -95,9 +95,12 @@ public class storeTween : MonoBehaviour {
                 if (hit.transform.name == "Recommend")
                 {
                     print("isclicked on google............");
-                    // Adds 2000 coins on every tap. Unlike share and invite, no once-only flag is
-                    // set.
-                    PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) + 2000);
+                    // Adds 2000 coins once: like share and invite, a flag guards it.
+                    if (PlayerPrefs.GetInt("RecommendDone") == 0)
+                    {
+                        PlayerPrefs.SetInt("RecommendDone", 1);
+                        PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) + 2000);
+                    }
                 }
                 if (hit.transform.name == "Share")
                 {

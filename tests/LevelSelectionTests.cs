@@ -116,6 +116,12 @@ public class LevelSelectionTests : SceneTest
         Assert.Equal(-30f, slider.sliderpage.transform.position.x, 4);
         Host.Swipe(area, area + new Vector2(5000f, 0f));
         Assert.Equal(5.5f, slider.sliderpage.transform.position.x, 4);
+        Host.Press(area);
+        Host.Frame();
+        Host.Move(area - new Vector2(10f, 0f));
+        Host.Release();
+        Host.Run(1f);
+        Assert.InRange(slider.sliderpage.transform.position.x, 4f, 5.3f);
 
         GUITexture button = slider.itemArray[1].GetComponent<GUITexture>();
         Vector3 p = button.transform.position;

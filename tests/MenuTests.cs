@@ -49,9 +49,10 @@ public class MenuTests : SceneTest
         Assert.Equal(1f, menu.loadImage.fillAmount);
         Assert.Equal(Vector3.one, menu.allElements[0].transform.localScale);
         Host.Run(0.2f);
-        Assert.Equal(Vector3.zero, menu.allElements[0].transform.localScale);
+        Assert.Equal(Vector3.one, menu.allElements[0].transform.localScale);
         Host.Run(0.5f);
         Assert.Equal(0f, menu.loadImage.fillAmount);
+        Assert.Equal(Vector3.zero, menu.allElements[0].transform.localScale);
         Host.Run(3f);
         Assert.Equal(Vector3.one, menu.allElements[2].transform.localScale);
         Assert.False(menu.settingsPatch.activeSelf);

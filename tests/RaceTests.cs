@@ -104,6 +104,15 @@ public class RaceTests : SceneTest
         rival = Rival(0f, 0f, 8f, 10f, 60f, -10f, 60f);
         Host.Run(1f);
         Assert.NotEqual(1, rival.currentIndex);
+
+        for (int seed = 1; seed <= 4; seed++)
+        {
+            Host.Reset(seed);
+            rival = Rival(0f, 0f, 8f, 10f, 60f, -10f, 60f);
+            Put("Obstacle", GameObject.Find("left").transform.position);
+            Host.Run(0.2f);
+            Assert.Equal(2, rival.currentIndex);
+        }
     }
 
     static Opponent[] Opponents()

@@ -151,6 +151,16 @@ public class SceneryTests : SceneTest
         Assert.InRange(scale, 2.19f, 2.2f);
         Assert.Equal(1f, dummy.GetComponent<Renderer>().material.GetFloat("_ProgressRev"), 1);
         Assert.InRange(target.transform.position.x, -4.2f, -1f);
+        Host.Frame();
+        Host.Press(new Vector2(400f, 300f));
+        Host.Frame();
+        Host.Move(new Vector2(420f, 300f));
+        Host.Run(0.5f);
+        Host.Release();
+        Host.Frame();
+        float slid = target.transform.position.x;
+        Host.Run(1f);
+        Assert.Equal(slid, target.transform.position.x);
         Assert.True((looker.transform.rotation * Vector3.forward).x > 0.5f);
         Assert.Equal(330f, pushed.transform.position.z);
     }

@@ -38,17 +38,17 @@ public class StoreTests : SceneTest
 
         Tap("Recommend");
         Tap("Recommend");
-        Assert.Equal(4000, PlayerPrefs.GetInt(GameEnums.Coins));
+        Assert.Equal(2000, PlayerPrefs.GetInt(GameEnums.Coins));
         Tap("Share");
         Host.Run(1.8f);
-        Assert.Equal(4000, PlayerPrefs.GetInt(GameEnums.Coins));
+        Assert.Equal(2000, PlayerPrefs.GetInt(GameEnums.Coins));
         Host.Run(0.2f);
-        Assert.Equal(6000, PlayerPrefs.GetInt(GameEnums.Coins));
+        Assert.Equal(4000, PlayerPrefs.GetInt(GameEnums.Coins));
         Tap("Share");
         Tap("invite");
         Tap("invite");
         Host.Run(2.1f);
-        Assert.Equal(11000, PlayerPrefs.GetInt(GameEnums.Coins));
+        Assert.Equal(9000, PlayerPrefs.GetInt(GameEnums.Coins));
 
         for (int i = 0; i < 6; i++)
         {
