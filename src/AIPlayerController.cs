@@ -156,11 +156,10 @@ public class AIPlayerController : BasePlayerForMulti {
 			if(isGround ==false)
 			{
 				// Falling below y = -4 while airborne sends the player back to the last
-				// checkpoint; this can start FallDown again on later frames until Fall sets
-				// StopRun.
+				// checkpoint, once until Fall clears feltDown.
 				if(transform.position.y < -4 )
 				{
-					StartCoroutine(FallDown());
+					if(!feltDown) StartCoroutine(FallDown());
 					fallPos=myplayer.transform.position-new Vector3(0f,2f,0f);
 					feltDown=true ;
 				}
@@ -272,6 +271,7 @@ public class AIPlayerController : BasePlayerForMulti {
 	public void Fall()
 	{
 		StopRun=true;
+		feltDown=false;
 		if(GetComponent<Rigidbody>() && anim )
 		{
 			GetComponent<Rigidbody>().AddForce (0,0,-30000);

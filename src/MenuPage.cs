@@ -28,7 +28,7 @@ public class MenuPage : MonoBehaviour {
     public AudioClip Menu_BG;
     public static bool isSinglePlayer = true;
     public static int showedtimes = 0;
-    private static bool showSettings;
+    private bool showSettings;
     AsyncOperation op;
     float _dealy = 1f;
     public GameObject title1;
@@ -220,7 +220,8 @@ public class MenuPage : MonoBehaviour {
           ));
 
                     // The scene switch waits one second so the half-second fill animation can
-                    // finish.
+                    // finish; a second tap meanwhile still switches once.
+                    CancelInvoke("_gotoCharSel");
                     Invoke("_gotoCharSel", 1);
                 }
             }

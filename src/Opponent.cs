@@ -208,12 +208,12 @@ public class Opponent : BasePlayerForMulti
 	{
 		if (!isGround)
 		{
-			// Below -6 with no ground counts as falling into water; this repeats each frame while
-			// it stays there.
+			// Below -6 with no ground counts as falling into water; one fall at a time, until Fall
+			// clears feltDown.
 			if (transform.position.y < -6)
 			{
 				
-				StartCoroutine(FallDown());
+				if (!feltDown) StartCoroutine(FallDown());
 				// Particles move to the fallPos from the previous call before fallPos is updated.
 				waterPartcls.transform.position = fallPos;
 				fallPos = myplayer.transform.position - new Vector3(0,2,0);
@@ -316,6 +316,7 @@ public class Opponent : BasePlayerForMulti
 	{
 		
 		StopRun = true;
+		feltDown = false;
 		
 		if (GetComponent<Rigidbody>()&&anim)
 		{

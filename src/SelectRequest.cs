@@ -23,11 +23,11 @@ public class SelectRequest : MonoBehaviour {
 			}
 		}else{
 			if(ParentDetails.IsExistedToSent) {
-				MainMenu.SendLifeIds.Remove(ParentDetails.UserID);
+				MainMenu.SendLifeIds.RemoveAt(MainMenu.SendRequestIds.IndexOf(ParentDetails.RequestID));
                 MainMenu.SendRequestIds.Remove(ParentDetails.RequestID);
 				
 			}else {
-				MainMenu.AcceptLifeIds.Remove(ParentDetails.UserID);
+				MainMenu.AcceptLifeIds.RemoveAt(MainMenu.AcceptRequestIds.IndexOf(ParentDetails.RequestID));
                 MainMenu.AcceptRequestIds.Remove(ParentDetails.RequestID);
 				
 			}

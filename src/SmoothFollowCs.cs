@@ -80,8 +80,7 @@ public class SmoothFollowCs : MonoBehaviour
 										// This replaces the position set above, so the camera
 										// eases twice per frame.
 										transform.position = requiredPos; 
-										// Keeps last frame's value. The multiplayer branch rounds
-										// this value, so its shown distance lags one frame.
+										// Keeps last frame's value.
 										distanceTravelledTemp = distanceTravelledFloat;										
 										
 										if (MenuPage.isSinglePlayer) {
@@ -98,7 +97,7 @@ public class SmoothFollowCs : MonoBehaviour
 												// In multiplayer the distance is startPoint plus
 												// player z divided by 10.
 												distanceTravelledFloat = startPoint + (PlyerMStright.playerStraight.transform.position.z / 10);
-												distanceTraveled = Mathf.RoundToInt (distanceTravelledTemp);
+												distanceTraveled = Mathf.RoundToInt (distanceTravelledFloat);
 										}
 										
 										// Negative distances leave the label unchanged.
