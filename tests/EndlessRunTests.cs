@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4 and J5: the endless run in the game scene the example builds, and the runner's moves.</summary>
+/// <summary>The endless run in the game scene the example builds, and the runner's moves.</summary>
 public class EndlessRunTests : SceneTest
 {
     static PlyerMStright StartRun()

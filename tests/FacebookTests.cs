@@ -3,7 +3,7 @@ using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10 and J11: Facebook sign-in, the friends popup and the requests popup.</summary>
+/// <summary>Facebook sign-in, the friends popup and the requests popup.</summary>
 public class FacebookTests : SceneTest
 {
     static string Friend(string id, string name)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J6: tutorial hints pause the run until the runner makes the move they show.</summary>
+/// <summary>Tutorial hints pause the run until the runner makes the move they show.</summary>
 public class HelpTests : SceneTest
 {
     static GUITexture Hint(string name)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J13: the level screen's taps, its level slider and its dragged camera.</summary>
+/// <summary>The level screen's taps, its level slider and its dragged camera.</summary>
 public class LevelSelectionTests : SceneTest
 {
     /// <summary>Loads the level screen and runs its first frame, which starts the slider.</summary>

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J1, J2 and J3: the main menu, the sound switch, music and effects.</summary>
+/// <summary>The main menu, the sound switch, music and effects.</summary>
 public class MenuTests : SceneTest
 {
     static MenuPage BuildMenu()

@@ -2,7 +2,7 @@ using Ads;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7: the pause panel stops the game and its music, resumes, reloads or goes home.</summary>
+/// <summary>The pause panel stops the game and its music, resumes, reloads or goes home.</summary>
 public class PauseTests : SceneTest
 {
     static void TapUI(string name)

@@ -3,7 +3,7 @@ using PlayGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J8 and J9: the AI rival's probes, falls and finish, and the multiplayer race.</summary>
+/// <summary>The AI rival's probes, falls and finish, and the multiplayer race.</summary>
 public class RaceTests : SceneTest
 {
     static void Track()

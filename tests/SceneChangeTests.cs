@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J14: scene changes behind the spinning loader, the game-mode screen, and the small
+/// <summary>Scene changes behind the spinning loader, the game-mode screen, and the small
 /// scripts that load or keep things across loads.</summary>
 public class SceneChangeTests : SceneTest
 {

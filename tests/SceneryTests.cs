@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J15, J16 and J17: the word game, the rope control and the moving scenery.</summary>
+/// <summary>The word game, the rope control and the moving scenery.</summary>
 public class SceneryTests : SceneTest
 {
     [Fact]

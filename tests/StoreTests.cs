@@ -3,7 +3,7 @@ using Stores;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J12: the store's free coins, its pages, its packs and the draggable list.</summary>
+/// <summary>The store's free coins, its pages, its packs and the draggable list.</summary>
 public class StoreTests : SceneTest
 {
     static StoreDrag OpenStore()
