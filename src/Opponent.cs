@@ -69,7 +69,6 @@ public class Opponent : BasePlayerForMulti
 	float groundHeight;
 	Vector3 groundPos;
 	public bool inputJump;
-	Vector3 tempVec = new Vector3();
 	float tempBoosterSpeed;
 	public  static bool boosterEnabled;
 	Vector3 playerRestore;
@@ -181,17 +180,17 @@ public class Opponent : BasePlayerForMulti
 	
 	void rayGround()
 	{
-		RaycastHit hitt;
+		RaycastHit hit;
 			// Only a hit within 4 units whose tag contains "Ground" counts as grounded; a miss
 			// leaves isGround false from Update.
-			if (Physics.Raycast(myplayer.transform.position, -transform.up, out hitt, 4f))
+			if (Physics.Raycast(myplayer.transform.position, -transform.up, out hit, 4f))
 			{
 				Debug.DrawRay(myplayer.transform.position, -transform.up, Color.red);
 
 
 
 
-				if (hitt.collider.tag.Contains("Ground"))
+				if (hit.collider.tag.Contains("Ground"))
 				{
 					isGround = true;
 
@@ -359,21 +358,15 @@ public class Opponent : BasePlayerForMulti
 			
 			
 				if (GetComponent<Rigidbody>()){
-		((Transform)transform).GetComponent<Rigidbody>().useGravity=true;
+		transform.GetComponent<Rigidbody>().useGravity=true;
 		
 		}
 			
-			tempVec.x = playerRestore.x;
-			tempVec.y = 1;
-			tempVec.z = playerRestore.z;
-			transform.position = tempVec;
+			transform.position = new Vector3(playerRestore.x, 1, playerRestore.z);
 			
 			currentIndex = restoreIndex;
 			
-			tempVec.x = playerRestore2.x;
-			tempVec.y = myplayer.transform.position.y;
-			tempVec.z = myplayer.transform.position.z;
-			myplayer.transform.position = tempVec;
+			myplayer.transform.position = new Vector3(playerRestore2.x, myplayer.transform.position.y, myplayer.transform.position.z);
 			
 			anim.SetBool("Jump",false);
 			anim.SetBool("LeftTurn",false);
@@ -396,7 +389,7 @@ public class Opponent : BasePlayerForMulti
 			
 			
 			if (GetComponent<Rigidbody>()){
-		((Transform)transform).GetComponent<Rigidbody>().useGravity=true;
+		transform.GetComponent<Rigidbody>().useGravity=true;
 		
 		}
 			
@@ -406,11 +399,8 @@ public class Opponent : BasePlayerForMulti
 			anim.SetBool("RightTurn",false);
 			anim.SetBool("Roll",false);
 			anim.SetBool("Dead",false);
-						tempVec.x = transform.position.x;
 			// Placing it at -10 re-triggers the water-fall path on the next Update.
-			tempVec.y = -10;
-			tempVec.z = transform.position.z;
-			transform.position = tempVec;
+			transform.position = new Vector3(transform.position.x, -10, transform.position.z);
 		}
 		
 		
