@@ -79,12 +79,12 @@ public class MironoMultiManager : MonoBehaviour
 	/// Ranks are 1-based: rank 1 uses rankspos[0]. A rank of 0 or one past the array throws. Both
 	/// the racer and its myplayer are placed 1 unit above the marker.
 	/// </summary>
-	void changePosBasedOnRank(int tempintt,string senderParticipantId){
-		foreach(string keyggg in allPlayersDict.Keys){
-			if(keyggg == senderParticipantId){
+	void changePosBasedOnRank(int rank,string senderParticipantId){
+		foreach(string participantId in allPlayersDict.Keys){
+			if(participantId == senderParticipantId){
 				print("balutm setting AI player Pos");
-				allPlayersDict[keyggg].transform.position = SmoothFollowCs.mee.rankspos[tempintt-1].transform.position + new Vector3(0f, 1f, 0f);
-				allPlayersDict[keyggg].myplayer.transform.position = SmoothFollowCs.mee.rankspos[tempintt-1].transform.position + new Vector3(0f, 1f, 0f);				
+				allPlayersDict[participantId].transform.position = SmoothFollowCs.mee.rankspos[rank-1].transform.position + new Vector3(0f, 1f, 0f);
+				allPlayersDict[participantId].myplayer.transform.position = SmoothFollowCs.mee.rankspos[rank-1].transform.position + new Vector3(0f, 1f, 0f);				
 				mute.mute1 = true;
 			}
 		}
@@ -104,10 +104,10 @@ public class MironoMultiManager : MonoBehaviour
 			if(MyGameState == GameState.Playing){
 				MyGameState = GameState.Finished;
 
-                foreach (string senderr in allPlayersDict.Keys)
+                foreach (string participantId in allPlayersDict.Keys)
                 {
-                    allPlayersDict[senderr].StopRun = true;
-                    allPlayersDict[senderr].finishGameNew();
+                    allPlayersDict[participantId].StopRun = true;
+                    allPlayersDict[participantId].finishGameNew();
                 }
 
                 UpdateMyRank();
@@ -117,8 +117,7 @@ public class MironoMultiManager : MonoBehaviour
 		}
 	}
 	public bool checkIsAllReady(){
-		bool sussessPP = true;
-		return sussessPP;
+		return true;
 	}
 	
 	public bool addCharNames(string tothePerson,string str){
@@ -135,9 +134,7 @@ public class MironoMultiManager : MonoBehaviour
 		return false;
 	}
 	private bool checkIsAllCharNamesAreReady(){
-		bool sussessPP = true;
-
-		return sussessPP;
+		return true;
 	}
 	public float GetRacerPosDistance(string participantId) {
 		if (mRacerScore.ContainsKey(participantId)) {
