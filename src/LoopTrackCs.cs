@@ -66,20 +66,20 @@ public class LoopTrackCs : MonoBehaviour
         // built before the next call; reordering would size the border with the player marker's
         // ratios.
         buttoncalculations(
-                            miniMapBorder.gameObject.GetComponent<GUITexture>().pixelInset.width,
-                            miniMapBorder.gameObject.GetComponent<GUITexture>().pixelInset.height,
+                            miniMapBorder.pixelInset.width,
+                            miniMapBorder.pixelInset.height,
                             480, 1280
                            );
         // The border's height is the marker-style height plus 8% of screen width, giving it room
         // above the player marker.
-        miniMapBorder.pixelInset = new Rect(0, 0, Screen.width / ydashval, (Screen.width / zval + Screen.width * .08f)); ;
+        miniMapBorder.pixelInset = new Rect(0, 0, Screen.width / ydashval, (Screen.width / zval + Screen.width * .08f));
         miniMapPlayer = GameObject.Find("miniMapPlayer").GetComponent<GUITexture>();
         buttoncalculations(
-                            miniMapPlayer.gameObject.GetComponent<GUITexture>().pixelInset.width,
-                            miniMapPlayer.gameObject.GetComponent<GUITexture>().pixelInset.height,
+                            miniMapPlayer.pixelInset.width,
+                            miniMapPlayer.pixelInset.height,
                             480, 1280
                            );
-        miniMapPlayer.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval); ;
+        miniMapPlayer.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval);
 
         printMy.printMyResult("this is LoopTrack");
         playerPos2 = GameObject.Find("PlayerPos2").transform;
@@ -120,7 +120,7 @@ public class LoopTrackCs : MonoBehaviour
         Player.gameObject.name = "Player";
         Aj = GameObject.Find("AJ").transform;
         printMy.printMyResult("Player" + Aj);
-        PlayerChild = Player.transform.GetChild(0);
+        PlayerChild = Player.GetChild(0);
 
         //Shield
         ShieldEffect.transform.parent = Aj.transform;
@@ -157,8 +157,8 @@ public class LoopTrackCs : MonoBehaviour
         AllTracksDataList[4].TrackData = Themearry4;
         AllTracksDataList[5].TrackData = Themearry5;
         AllTracksDataList[6].TrackData = Themearry6;
-        // numm is 0 here, so the first theme is Themearry1's first entry, 2.
-        randomTheme = Themearry1[numm];
+        // sequenceStep is 0 here, so the first theme is Themearry1's first entry, 2.
+        randomTheme = Themearry1[sequenceStep];
         startNext = true;
         checkTheneNumber++;
         directionLight = GameObject.Find("Directional light").GetComponent<Light>();
@@ -209,9 +209,9 @@ public class LoopTrackCs : MonoBehaviour
     #endregion class
 
     int AllTracksRandomNum;
-    int numm, tnum0 = 0, tnum1 = 1;
-    private bool bool1;
-    private bool bool2;
+    int sequenceStep, tnum0 = 0, tnum1 = 1;
+    private bool track1Placed;
+    private bool track2Due;
     private bool bool3;
 
     private bool track3Bool;
@@ -231,7 +231,7 @@ public class LoopTrackCs : MonoBehaviour
     public float PlayerXpos;
     public static int randomTheme;
     public int MaxRandomRange = 10;
-    int R = 7, checkTheneNumber,
+    int previousTheme = 7, checkTheneNumber,
      totalTracks = 17;
 
     int[] trackOrder = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 };
@@ -324,16 +324,16 @@ public class LoopTrackCs : MonoBehaviour
 
             if (powerupDelayCount <= 0)
             {
-                int chl = UnityEngine.Random.Range(0, missionsScript.mee.powerUps_NoMissions.Length);
+                int powerUp = UnityEngine.Random.Range(0, missionsScript.mee.powerUps_NoMissions.Length);
                 // Power-up 0 is swapped for another one when the booster sits on any track listed
                 // in RestrictTracks.
-                if (chl == 0)
+                if (powerUp == 0)
                 {
                     for (int i = 0; i < RestrictTracks.Length; i++)
                     {
                         if (RestrictTracks[i] == track2.boosterPlaces[randomTheme].transform.parent.gameObject)
                         {
-                            chl = UnityEngine.Random.Range(1, missionsScript.mee.powerUps_NoMissions.Length);
+                            powerUp = UnityEngine.Random.Range(1, missionsScript.mee.powerUps_NoMissions.Length);
                         }
                     }
 
@@ -341,8 +341,8 @@ public class LoopTrackCs : MonoBehaviour
                 Debug.LogError("enableBooster  " + track2.boosterPlaces[randomTheme].transform.parent.parent + " :: " + track2.boosterPlaces[randomTheme].transform.parent);
                 // The power-up is moved onto the booster place and centred, so the same object is
                 // reused rather than cloned.
-                missionsScript.mee.powerUps_NoMissions[chl].transform.parent = track2.boosterPlaces[randomTheme].transform;
-                missionsScript.mee.powerUps_NoMissions[chl].transform.localPosition = Vector3.zero;
+                missionsScript.mee.powerUps_NoMissions[powerUp].transform.parent = track2.boosterPlaces[randomTheme].transform;
+                missionsScript.mee.powerUps_NoMissions[powerUp].transform.localPosition = Vector3.zero;
                 powerupDelayCount = 2;
             }
             return;
@@ -468,7 +468,7 @@ public class LoopTrackCs : MonoBehaviour
     GameObject lastTheme;
     int rcount = 0;
 
-    void restOfThemes(GameObject[] gm)
+    void restOfThemes(GameObject[] themes)
     {
         printMy.printMyResult(lastTheme + "change theme to" + randomTheme);
 
@@ -477,14 +477,14 @@ public class LoopTrackCs : MonoBehaviour
         {
             randomTheme = Testpath;
         }
-        print(gm[randomTheme].transform.parent + "  Activate randomTheme " + randomTheme + "  now In " + gm[randomTheme].name);
-        gm[randomTheme].SetActive(true);
+        print(themes[randomTheme].transform.parent + "  Activate randomTheme " + randomTheme + "  now In " + themes[randomTheme].name);
+        themes[randomTheme].SetActive(true);
         // Each theme's first child marks where the next piece attaches, so pieces chain end to
         // end.
-        gm[randomTheme].transform.position = NextTrackPos.position;
-        NextTrackPos = gm[randomTheme].transform.GetChild(0).transform;
+        themes[randomTheme].transform.position = NextTrackPos.position;
+        NextTrackPos = themes[randomTheme].transform.GetChild(0);
 
-        lastTheme = gm[randomTheme];
+        lastTheme = themes[randomTheme];
 
         Debug.Log(testCoin.Length + " testcoins");
 
@@ -496,14 +496,15 @@ public class LoopTrackCs : MonoBehaviour
 
 
     /// <summary>
-    /// Alternates between track1 and track2 on successive calls through bool1 and bool2.
+    /// Alternates between track1 and track2 on successive calls through track1Placed and
+    /// track2Due.
     /// </summary>
     public void TrackChanger()
     {
-        if (!bool1)
+        if (!track1Placed)
         {
-            bool1 = true;
-            bool2 = true;
+            track1Placed = true;
+            track2Due = true;
 
             // Speed grows by 2.5 per pair of pieces until it reaches 80.
             if (PlyerMStright.playerStraight && MenuPage.isSinglePlayer && PlyerMStright.playerStraight.PlayerVelocity < 80)
@@ -526,32 +527,32 @@ public class LoopTrackCs : MonoBehaviour
                     if (ComingTimes % 2 == 0)
                     {
 
-                        if (numm >= AllTracksDataList[AllTracksRandomNum].TrackData.Length)
+                        if (sequenceStep >= AllTracksDataList[AllTracksRandomNum].TrackData.Length)
                         {
-                            numm = 0;
+                            sequenceStep = 0;
                         }
 
                         printMy.printMyResult("Kran while RANDOMISING " + randomTheme);
 
-                        if (randomTheme == R) randomTheme++;
+                        if (randomTheme == previousTheme) randomTheme++;
                         else if (randomTheme > totalTracks - 1) randomTheme -= 2;
-                        R = randomTheme;
+                        previousTheme = randomTheme;
 
                         // Sequence values 1 to 9 map to even theme indices 0 to 16, for example 5
                         // gives 8.
-                        randomTheme = AllTracksDataList[AllTracksRandomNum].TrackData[numm] * 2 - 2;
-                        Debug.Log(AllTracksDataList[AllTracksRandomNum].TrackData[numm] + "A numm " + randomTheme + " :: " + numm);
+                        randomTheme = AllTracksDataList[AllTracksRandomNum].TrackData[sequenceStep] * 2 - 2;
+                        Debug.Log(AllTracksDataList[AllTracksRandomNum].TrackData[sequenceStep] + "A numm " + randomTheme + " :: " + sequenceStep);
                     }
                     else
                     {
-                        print(numm + " B dont RANDOM IT is " + randomTheme);
+                        print(sequenceStep + " B dont RANDOM IT is " + randomTheme);
                         // The odd step picks the neighbouring theme; at totalTracks or above it
                         // drops back by 4.
                         if (randomTheme < totalTracks)
                             randomTheme++;
                         else randomTheme -= 4;
-                          Debug.Log(AllTracksDataList[AllTracksRandomNum].TrackData[numm] + " AH numm " + randomTheme);
-                        numm++;
+                          Debug.Log(AllTracksDataList[AllTracksRandomNum].TrackData[sequenceStep] + " AH numm " + randomTheme);
+                        sequenceStep++;
                     }
                 }
 
@@ -577,11 +578,11 @@ public class LoopTrackCs : MonoBehaviour
             rcount++;
             TempIncNumb = 0;
         }
-        else if (bool2)
+        else if (track2Due)
         {
             printMy.printMyResult("TrackGroup2[tnum0] Rotation After" + TrackGroup2[tnum1].transform.rotation);
-            bool2 = false;
-            bool1 = false;
+            track2Due = false;
+            track1Placed = false;
             TempIncNumb2++;
 
             TempIncNumb2 = 0;
@@ -611,11 +612,11 @@ public class LoopTrackCs : MonoBehaviour
         }
     }
 
-    IEnumerator DisableTrack(GameObject aa)
+    IEnumerator DisableTrack(GameObject track)
     {
         yield return new WaitForSeconds(2);
 
-        aa.SetActive(false);
+        track.SetActive(false);
     }
 
     private int MinRandomRange;
