@@ -351,9 +351,9 @@ public class AIPlayerController : BasePlayerForMulti {
 		playlooptrack=false;
 	}
 	
-	private void OnTriggerEnter( Collider cold ){
+	private void OnTriggerEnter( Collider col ){
 		
-		if(cold.tag == "Obstacle")
+		if(col.tag == "Obstacle")
 		{
 			if(boosterEnabled == false)
 			{
@@ -363,7 +363,7 @@ public class AIPlayerController : BasePlayerForMulti {
 		}
 		// The game-state check makes the finish fire once; FinishRace is expected to move the
 		// state away from Playing.
-		if(cold.tag == "TheEnd" && MironoMultiManager.MyGameState == MironoMultiManager.GameState.Playing)
+		if(col.tag == "TheEnd" && MironoMultiManager.MyGameState == MironoMultiManager.GameState.Playing)
 		{
 			finishGameNew();
 			
@@ -371,16 +371,16 @@ public class AIPlayerController : BasePlayerForMulti {
 			print("mirono Hits with end tag" +transform.name);
 			
 		}
-		if(cold.gameObject.name == "camNormalTrigger")
+		if(col.gameObject.name == "camNormalTrigger")
 		{
 			StartCoroutine(getCameraDown());
 		}
-		if(cold.tag == "Ramp")
+		if(col.tag == "Ramp")
 		{
 			SmoothFollowCs.mee.runOnGround = false;
 			playerY = myplayer.transform.position.y;
 		}
-		if(cold.tag == "SlideObstacle")
+		if(col.tag == "SlideObstacle")
 		{
 			// A slide obstacle is passed only while the Roll animation flag is still set, i.e.
 			// within 0.8 s of starting a grounded roll.
@@ -390,21 +390,21 @@ public class AIPlayerController : BasePlayerForMulti {
 			}
 			
 		}
-		if(cold.tag == "startPoint")
+		if(col.tag == "startPoint")
 		{
 			playerRestore = transform.position;
 			playerRestore2 =myplayer.transform.position;
 			// Checkpoint x picks the lane: above 5 is lane 2, between -5 and 5 lane 1, below -5
 			// lane 0; exactly 5 or -5 leaves the previous index.
-			if(cold.transform.position.x > 5)
+			if(col.transform.position.x > 5)
 			{
 				restoreIndex =2;
 			}
-			else if(cold.transform.position.x < 5 && cold.transform.position.x > -5)
+			else if(col.transform.position.x < 5 && col.transform.position.x > -5)
 			{
 				restoreIndex =1;
 			}
-			else if(cold.transform.position.x < -5)
+			else if(col.transform.position.x < -5)
 			{
 				restoreIndex =0;
 			}

@@ -28,20 +28,20 @@ public class AITriggerCheck : MonoBehaviour
     
     }
 
-    void OnTriggerEnter(Collider cold) {
+    void OnTriggerEnter(Collider col) {
        
         // The front probe reacts at once: it rolls under a slide obstacle or jumps an obstacle.
         // Side probes only record whether their lane is clear.
         if (isFront)
         {
-            if (cold.tag == "SlideObstacle")
+            if (col.tag == "SlideObstacle")
             {
                 // Needs an AIPlayerController on the grandparent of this trigger object.
                 transform.parent.parent.GetComponent<AIPlayerController>().Roll();
                 isForwardTriggerFine = false;
                 print("pls scroll");
             }
-            else if (cold.tag == "Obstacle")
+            else if (col.tag == "Obstacle")
             {
                 transform.parent.parent.GetComponent<AIPlayerController>().Jump();
                 print("pls jump obstacle in front");
@@ -60,13 +60,13 @@ public class AITriggerCheck : MonoBehaviour
 
             // A side probe's fine flag turns false on any obstacle and true on any other tagged
             // collider. CheckAll reads this flag before turning into that lane.
-            if (cold.tag == "SlideObstacle")
+            if (col.tag == "SlideObstacle")
             {
 
                 print("isRight pls scroll");
                 isRightTriggerFine = false;
             }
-            else if (cold.tag == "Obstacle")
+            else if (col.tag == "Obstacle")
             {
                 isRightTriggerFine = false;
                 
@@ -91,13 +91,13 @@ public class AITriggerCheck : MonoBehaviour
         }
         else if (isLeft)
         {
-            if (cold.tag == "SlideObstacle")
+            if (col.tag == "SlideObstacle")
             {
                 isLeftTriggerFine = false;
                 print("IsLeft pls scroll ");
 
             }
-            else if (cold.tag == "Obstacle")
+            else if (col.tag == "Obstacle")
             {
                 isLeftTriggerFine = false;
                 if (canMoveForward)
@@ -121,7 +121,7 @@ public class AITriggerCheck : MonoBehaviour
 
     }
 
-    void OnTriggerExit(Collider cold) {
+    void OnTriggerExit(Collider col) {
         if (!isTouching)
         {
         }

@@ -437,26 +437,26 @@ public class Opponent : BasePlayerForMulti
 		playlooptrack = false;
 	
 	}
-	void OnTriggerEnter(Collider cold){
-		if(cold .tag == "Obstacle" && !MenuPage.isSinglePlayer &&!boosterEnabled){
+	void OnTriggerEnter(Collider col){
+		if(col .tag == "Obstacle" && !MenuPage.isSinglePlayer &&!boosterEnabled){
 			Fall();
 			print ("Hit with Obstacle in opponent Script");
 		}
 
 
-		if(cold.gameObject.name == "camNormalTrigger"){
+		if(col.gameObject.name == "camNormalTrigger"){
 			StartCoroutine(getCameraDown());
 
 		}
 		 
 	
 	
-		if(cold.tag =="Ramp"){
+		if(col.tag =="Ramp"){
 			SmoothFollowCs.mee.runOnGround = false;
 			playerY = myplayer.transform.position.y;
 		}
 		
-		if (cold.tag == "SlideObstacle" && !MenuPage.isSinglePlayer && !anim.GetBool("Roll"))
+		if (col.tag == "SlideObstacle" && !MenuPage.isSinglePlayer && !anim.GetBool("Roll"))
 		{
 			
 			
@@ -465,18 +465,18 @@ public class Opponent : BasePlayerForMulti
 		}
 		
 		
-		if(cold.tag == "startPoint"){
-			playerRestore = cold.transform.position;
+		if(col.tag == "startPoint"){
+			playerRestore = col.transform.position;
 			playerRestore2 = myplayer.transform.position;
 			// Checkpoint x sets the lane: above 1 is 2, between -1 and 1 is 1, below -1 is 0;
 			// exactly 1 or -1 changes nothing.
-			if(cold.transform.position.x > 1){
+			if(col.transform.position.x > 1){
 				restoreIndex = 2;
 			}
-			else if(cold.transform.position.x < 1 && cold.transform.position.x > -1){
+			else if(col.transform.position.x < 1 && col.transform.position.x > -1){
 				restoreIndex = 1;
 			}
-			else if(cold.transform.position.x < -1){
+			else if(col.transform.position.x < -1){
 				restoreIndex = 0;
 			}
 		}

@@ -180,17 +180,17 @@ public class PlyerMStright : BasePlayerForMulti {
 		Application.LoadLevel("TryAgain");
 	}
 
-	void OnTriggerEnter(Collider cold)
+	void OnTriggerEnter(Collider col)
 	{
 		if(StopRun)
 		{
 			return;
 		}
-		if(!boosterEnabled && (cold.tag == "Obstacle" || cold.tag == "SlideObstacle" && !anim.GetBool("Roll")))
+		if(!boosterEnabled && (col.tag == "Obstacle" || col.tag == "SlideObstacle" && !anim.GetBool("Roll")))
 		{
 			Fall();
 		}
-		if(cold.tag == "TheEnd" && MironoMultiManager.MyGameState == MironoMultiManager.GameState.Playing)
+		if(col.tag == "TheEnd" && MironoMultiManager.MyGameState == MironoMultiManager.GameState.Playing)
 		{
 			finishGameNew();
 			MironoMultiManager.mee.FinishRace();
