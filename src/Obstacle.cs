@@ -8,10 +8,10 @@ using System.Collections;
 public class Obstacle : MonoBehaviour
 {
 	Transform player;
-	float PlayerXpos;
+	float recycleZ;
 	int RandomX;
 	float RandomZ;
-	int[] coinPos = {10,0,-10};
+	int[] laneX = {10,0,-10};
 
 		// Use this for initialization
 		void Start ()
@@ -23,15 +23,15 @@ public class Obstacle : MonoBehaviour
 		void Update ()
 		{
 		if(player){
-			// Despite its name this is a z value: 100 units behind the player.
-			PlayerXpos = player.transform.position.z-100;
-			if(PlayerXpos>transform.position.z)
+			// The z 100 units behind the player.
+			recycleZ = player.transform.position.z-100;
+			if(recycleZ>transform.position.z)
 			{
 			RandomX = Random.Range(0,3);
 			RandomZ = Random.Range(500,1000);
 			// Lane x is 10, 0 or -10; new z lands 400 to 900 ahead of the player, e.g. player z
 			// 1000 gives 1400 to 1899.
-			transform.position = new Vector3(coinPos[RandomX],transform.position.y,PlayerXpos+RandomZ);
+			transform.position = new Vector3(laneX[RandomX],transform.position.y,recycleZ+RandomZ);
 			
 			}
 				
