@@ -146,10 +146,10 @@ public class Scroll : MonoBehaviour
         ScrollAreas[0].SetActive(true);
         ScrollAreas[1].SetActive(false);
         ScrollArea = ScrollAreas[0];
-        Request[] images = ScrollAreas[0].GetComponentsInChildren<Request>();
+        Request[] requests = ScrollAreas[0].GetComponentsInChildren<Request>();
         BoundsInY.x = 0;
         // Five rows fit, and each extra row adds one 1.05 row step. For example, 8 rows give 3.15.
-        int temp = images.Length - 5;
+        int temp = requests.Length - 5;
         if (temp > 0)
         {
             BoundsInY.y = temp * 1.05f;
