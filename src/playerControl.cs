@@ -71,10 +71,7 @@ public class playerControl : MonoBehaviour
 	void OnGUI()
 	{
 		
-		 string tempStr;
-		 Vector3 dir = Input.acceleration;
-		 tempStr = ""+dir.x;
-		 GUI.Label (new Rect(0,0,100f,100f),"AccX: " + tempStr);
+		 GUI.Label (new Rect(0,0,100f,100f),"AccX: " + Input.acceleration.x);
 		Debug.Log("OnGui....");
 		if(isTiltMode)
 		{
