@@ -301,7 +301,7 @@ public class MainMenu : MonoBehaviour
     /// <param name="userId">User identifier.</param>
     public Texture GetProfilePic(string userId)
     {
-        Texture tex = new Texture();
+        Texture tex;
         // An unknown userId falls back to DummyTex, so callers always get a texture to show.
         if (friendImages.TryGetValue(userId, out tex))
         {
@@ -321,7 +321,7 @@ public class MainMenu : MonoBehaviour
     /// <param name="userId">User identifier.</param>
     public string GetPlayerName(string userId)
     {
-        string name = string.Empty;
+        string name;
         if (PlayerNames.TryGetValue(userId, out name))
         {
             // An unknown userId falls back to the fixed name "Player" rather than an empty string.
