@@ -60,7 +60,7 @@ public class HelpController : MonoBehaviour {
 		{
 			
 			_color.a=0.5f;
-			rollHelp.GetComponent<GUITexture>().color=_color;
+			rollHelp.color=_color;
 			// Moves down 0.008 in viewport units each frame and jumps back to 0.7 once below 0.2.
 			// val is shared, so a new hint starts from the last hint's value.
 			val -= 0.008f;
@@ -76,7 +76,7 @@ public class HelpController : MonoBehaviour {
 		{
 			
 			_color.a=0.5f;
-			jumpHelp.GetComponent<GUITexture>().color=_color;
+			jumpHelp.color=_color;
 			val += 0.008f;
 			
 			if(jumpHelp.transform.position.y > 0.7) val=0.2f;
@@ -89,7 +89,7 @@ public class HelpController : MonoBehaviour {
 		else if(HelpTriggerScript.showRightHelp&& canShowRight)
 		{
 			_color.a=0.5f;
-			rightHelp.GetComponent<GUITexture>().color=_color;
+			rightHelp.color=_color;
 			val += 0.008f;
 			
 			if(rightHelp.transform.position.x > 0.7) val=0.2f;
@@ -103,7 +103,7 @@ public class HelpController : MonoBehaviour {
 		else if(HelpTriggerScript.showLeftHelp && canShowLeft)
 		{
 			_color.a=0.5f;
-			leftHelp.GetComponent<GUITexture>().color=_color;
+			leftHelp.color=_color;
 			val -= 0.008f;
 			
 			if(leftHelp.transform.position.x < 0.2) val=0.7f;
@@ -116,10 +116,10 @@ public class HelpController : MonoBehaviour {
 		
 		// When no hint is active, all four are made fully transparent.
 		_color.a=0;
-		rollHelp.GetComponent<GUITexture>().color=_color;
-		jumpHelp.GetComponent<GUITexture>().color=_color;
-		rightHelp.GetComponent<GUITexture>().color=_color;
-		leftHelp.GetComponent<GUITexture>().color=_color;
+		rollHelp.color=_color;
+		jumpHelp.color=_color;
+		rightHelp.color=_color;
+		leftHelp.color=_color;
 		
 	}
 	void LookAfterMoving(){
