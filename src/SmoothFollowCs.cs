@@ -24,11 +24,11 @@ public class SmoothFollowCs : MonoBehaviour
 		public bool onTop;
 		private Vector3 requiredPos;
 		public static SmoothFollowCs mee=null;
-		private bool tempBool;
-		private float tempTval;
+		private bool airborneYTaken;
+		private float airborneY;
 		public GameObject EndCamPos;
 		public Transform[] rankspos;
-		private float distanceTravelledTemp;
+		private float lastFrameDistance;
 		public GameObject _mcam;
 		private int BestDistance;
 
@@ -61,7 +61,7 @@ public class SmoothFollowCs : MonoBehaviour
 										Vector3 wantedPosition = target.TransformPoint (0, 5f, -distance);
 										transform.position = Vector3.Lerp (transform.position, wantedPosition, Time.deltaTime * damping);
 										if (PlyerMStright.playerStraight.isGround && !PlyerMStright.boosterEnabled) {
-												tempBool = false;
+												airborneYTaken = false;
 												// On the ground the camera trails 4.5 units behind
 												// at base damping. With the booster it trails 2.5
 												// units at four times the damping, so it follows
@@ -70,9 +70,9 @@ public class SmoothFollowCs : MonoBehaviour
 										} else if (PlyerMStright.boosterEnabled) {
 												requiredPos = Vector3.Lerp (transform.position, new Vector3 (transform.position.x, transform.position.y - 0.5f, wantedPosition.z - 2.5f), Time.deltaTime * damping * 4);
 										} else {
-												if (!tempBool) {
-														tempTval = transform.position.y - 0.5f;
-														tempBool = true;
+												if (!airborneYTaken) {
+														airborneY = transform.position.y - 0.5f;
+														airborneYTaken = true;
 												}
 												requiredPos = Vector3.Lerp (transform.position, new Vector3 (transform.position.x, transform.position.y - 0.5f, wantedPosition.z - 4.5f), Time.deltaTime * damping * 4);
 										}
@@ -81,7 +81,7 @@ public class SmoothFollowCs : MonoBehaviour
 										// eases twice per frame.
 										transform.position = requiredPos; 
 										// Keeps last frame's value.
-										distanceTravelledTemp = distanceTravelledFloat;										
+										lastFrameDistance = distanceTravelledFloat;										
 										
 										if (MenuPage.isSinglePlayer) {
 												if (firstPoint == 1) {
