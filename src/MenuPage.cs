@@ -30,7 +30,7 @@ public class MenuPage : MonoBehaviour {
     public static int showedtimes = 0;
     private bool showSettings;
     AsyncOperation op;
-    float _dealy = 1f;
+    float _delay = 1f;
     public GameObject title1;
     public GameObject bg1;
     public GameObject[] allElements;
@@ -96,9 +96,9 @@ public class MenuPage : MonoBehaviour {
             }
             // The delay grows by 0.15 per element, making the buttons pop in one after another;
             // the first starts at 1.15.
-            _dealy += .15f;
+            _delay += .15f;
 
-            iTween.ScaleFrom(item, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 1, "delay", _dealy));
+            iTween.ScaleFrom(item, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 1, "delay", _delay));
         }
     }
 
@@ -110,9 +110,9 @@ public class MenuPage : MonoBehaviour {
     }
 
 
-    void show(bool boo)
+    void show(bool shown)
     {
-        if (boo)
+        if (shown)
         {
             iTween.FadeTo(audioBtn.gameObject, iTween.Hash("alpha", 1, "time", 0.5f));
             iTween.FadeTo(MgBtn.gameObject, iTween.Hash("alpha", 1, "time", 0.5f));

@@ -7,7 +7,7 @@ public class gameModeSelection : MonoBehaviour {
 	AndroidJavaClass jo;
 
 	public GameObject[] allElements;
-	float _dealy=1;
+	float _delay=1;
 
 	// Use this for initialization
 	void Start () {
@@ -51,8 +51,8 @@ public class gameModeSelection : MonoBehaviour {
 			}
 			// The delay accumulates in the field. Three elements get 1.15, 1.3 and 1.45 s, and a
 			// second call continues from the last value.
-			_dealy+=0.15f;
-			iTween.ScaleFrom(target, iTween.Hash("x",0,"y", 0,"z",0,"time",1,"delay",_dealy));		
+			_delay+=0.15f;
+			iTween.ScaleFrom(target, iTween.Hash("x",0,"y", 0,"z",0,"time",1,"delay",_delay));		
 		}
 	}
 }
